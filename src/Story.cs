@@ -1373,7 +1373,7 @@ public class Story : MonoBehaviour {
                             int numMax = 5;
                             EnemyAttack attack = enemyAttackList[i];
                             Player player = playerList[attack.playerIndex];
-                            player.ActionNum(patternCount);
+                            player.ActionNum(numCount);
                             PlayerObj playerObj = playerObjList[attack.playerIndex];
                             for(int j = 0; j < numMax; j++) {
                                 Transform trans = playerObj.numObj.transform.FindChild("Num" + j + "(Image)");
@@ -3616,7 +3616,7 @@ public class Story : MonoBehaviour {
         iTween.Stop(arrow);
         // The arrow slides 70 units down from pos and restarts every second. Any earlier tween on
         // it is stopped first, since pages reuse the same arrow.
-        iTween.MoveTo(arrow, iTween.Hash("y", pos.y - 70f, "time", 1f, "easytype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
+        iTween.MoveTo(arrow, iTween.Hash("y", pos.y - 70f, "time", 1f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
     }
 
     /**
@@ -3629,12 +3629,12 @@ public class Story : MonoBehaviour {
         arrow.transform.localPosition = pos;
         // The two sorting arrows slide 50 units outward to the left and right, looping every
         // second.
-        iTween.MoveTo(arrow, iTween.Hash("x", pos.x - 50f, "time", 1f, "easytype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
+        iTween.MoveTo(arrow, iTween.Hash("x", pos.x - 50f, "time", 1f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
         arrow = tutorial.transform.FindChild("FlickBaggageRight(Image)").gameObject;
         arrow.SetActive(true);
         pos = new Vector3(50f, 50f);
         arrow.transform.localPosition = pos;
-        iTween.MoveTo(arrow, iTween.Hash("x", pos.x + 50f, "time", 1f, "easytype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
+        iTween.MoveTo(arrow, iTween.Hash("x", pos.x + 50f, "time", 1f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
     }
 
     /**
@@ -3749,7 +3749,7 @@ public class Story : MonoBehaviour {
                     if(this.numYList[i] < 0) {
                         this.numYList[i] = 0;
                         if(Mathf.Abs(numVYList[i]) < 2) {
-                            this.numYList[i] = 0;
+                            this.numVYList[i] = 0;
                         } else {
                             this.numVYList[i] *= -0.5f;
                         }
@@ -3950,7 +3950,7 @@ public class Story : MonoBehaviour {
                     if(this.numYList[i] < 0) {
                         this.numYList[i] = 0;
                         if(Mathf.Abs(numVYList[i]) < 2) {
-                            this.numYList[i] = 0;
+                            this.numVYList[i] = 0;
                         } else {
                             this.numVYList[i] *= -0.5f;
                         }
