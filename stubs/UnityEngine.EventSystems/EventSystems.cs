@@ -76,6 +76,11 @@ namespace UnityEngine.EventSystems
 			Send<IDragHandler>(target, handler => handler.OnDrag(data));
 		}
 
+		internal static void Clear()
+		{
+			pressed = null;
+		}
+
 		private static void Send<T>(GameObject target, Action<T> call)
 		{
 			for (Transform t = target.transform; t != null; t = t.parent)
