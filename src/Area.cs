@@ -51,6 +51,8 @@ public class Area : MonoBehaviour, IDragHandler
 		itemStageInList = new bool[SettingData.collectionGoodsList.Length];
 		kingImage = transform.parent.FindChild ("UI/King(Image)").GetComponent<Image> ();
 		sweatObj = transform.parent.FindChild ("UI/King(Image)/Sweat(Image)").gameObject;
+		// The scene holds the sweat hidden; the Conveyor makes it blink near the end of the hold.
+		sweatObj.SetActive (false);
 		isReview = PlayerPrefs.GetInt ("isReview") == 1;
 	}
 
