@@ -64,26 +64,10 @@ public class MainManager : MonoBehaviour
 		transform.FindChild ("Game/UI/Hero").GetComponent<Brave> ().type = Brave.Type.hero;
 		transform.FindChild ("Game/UI/Heroine").GetComponent<Brave> ().type = Brave.Type.heroine;
 
-		// コレクション画面: cells and chapters hand their press to Collection
-		collection = transform.FindChild ("Collection").gameObject;
-		collection.GetComponent<Collection> ();
+		// コレクションの枠は押されると Collection に渡す
 		(Resources.Load ("Prefab/Collection/No") as GameObject).GetComponent<PressHandler> ();
-		for (int i = 0; i < 5; i++) {
-			foreach (string part in new string[]{ "pro", "epi" }) {
-				GameObject chapterStory = collection.transform.FindChild ("UI/Story/Content/Chapter_" + i + "/Chapter_" + part + "_story").gameObject;
-				chapterStory.GetComponent<PressHandler> ();
-				chapterStory.GetComponent<ButtonScale> ();
-			}
-		}
-
-		// 設定画面
-		setting = transform.FindChild ("Setting").gameObject;
-		setting.GetComponent<Setting> ();
-		setting.transform.FindChild ("UI/Help").GetComponent<ButtonScale> ();
 
 		game.SetActive (false);
-		collection.SetActive (false);
-		setting.SetActive (false);
 		ShopCover (false);
 	}
 
@@ -106,12 +90,34 @@ public class MainManager : MonoBehaviour
 				Destroy (story.gameObject);
 				story = null;
 			}
+			// The collection and setting screens are made anew each time their mode is entered, and
+			// shown again when it is chosen once more.
+			if (mode != Mode.collection && collection != null) {
+				Destroy (collection);
+				collection = null;
+			}
+			if (mode != Mode.setting && setting != null) {
+				Destroy (setting);
+				setting = null;
+			}
+			if (mode == Mode.collection) {
+				if (collection == null) {
+					collection = CreateCollection ();
+				}
+				collection.SetActive (true);
+			}
+			if (mode == Mode.setting) {
+				if (setting == null) {
+					setting = Create<Setting> ("Setting").gameObject;
+					setting.transform.FindChild ("UI/Help").GetComponent<ButtonScale> ();
+				}
+				setting.SetActive (true);
+			}
 			game.SetActive (mode == Mode.game);
-			collection.SetActive (mode == Mode.collection);
-			setting.SetActive (mode == Mode.setting);
 			Area.Instance.SetMode (mode == Mode.game ? Area.Mode.play : Area.Mode.none);
 			if (mode == Mode.proStory || mode == Mode.epiStory) {
-				CreateStory ().Init (chapter, mode == Mode.epiStory);
+				story = Create<Story> ("Story");
+				story.Init (chapter, mode == Mode.epiStory);
 			}
 		}
 		count++;
@@ -128,12 +134,27 @@ public class MainManager : MonoBehaviour
 		count = 0;
 	}
 
-	private Story CreateStory ()
+	private T Create<T> (string name) where T : Component
 	{
-		GameObject obj = new GameObject ("Story");
+		GameObject obj = new GameObject (name);
 		obj.transform.SetParent (transform);
-		story = obj.AddComponent<Story> ();
-		return story;
+		return obj.AddComponent<T> ();
+	}
+
+	/// <summary>
+	/// The collection screen; its story chapters hand their press to it and scale while pressed.
+	/// </summary>
+	private GameObject CreateCollection ()
+	{
+		GameObject obj = Create<Collection> ("Collection").gameObject;
+		for (int i = 0; i < 5; i++) {
+			foreach (string part in new string[]{ "pro", "epi" }) {
+				GameObject chapterStory = obj.transform.FindChild ("UI/Story/Content/Chapter_" + i + "/Chapter_" + part + "_story").gameObject;
+				chapterStory.GetComponent<PressHandler> ();
+				chapterStory.GetComponent<ButtonScale> ();
+			}
+		}
+		return obj;
 	}
 
 	public void EndProStory ()
@@ -158,12 +179,14 @@ public class MainManager : MonoBehaviour
 
 	public void StartCollectionStory (int chapter, bool epi)
 	{
-		CreateStory ().Init (chapter, epi);
+		story = Create<Story> ("Story");
+		story.Init (chapter, epi);
 	}
 
 	public void StartSettingStory ()
 	{
-		CreateStory ().InitSettingManual ();
+		story = Create<Story> ("Story");
+		story.InitSettingManual ();
 	}
 
 	public void EndSettingStory ()
