@@ -4,8 +4,10 @@
 //   click PATH COMPONENT METHOD [ARG...]  what a button's OnClick does: call that public method
 //   press PATH X Y / release X Y          pointer down on PATH, pointer up
 //   drag PATH DX DY                       a drag on PATH with that delta
-//   show PATH                             print the subtree: path, active flag, position, Text, Image
+//   show PATH                             print the subtree: path, active flag, position, scale, Text,
+//                                         Image, SpriteRenderer
 using System;
+using System.Collections;
 using System.Globalization;
 using System.Reflection;
 using UnityEngine;
@@ -89,7 +91,7 @@ public static class Program
 			object result = method.Invoke(method.IsStatic ? null : component, values);
 			if (method.ReturnType != typeof(void))
 			{
-				Console.WriteLine("= " + result);
+				Console.WriteLine("= " + (result is IDictionary ? Entries((IDictionary)result) : result));
 			}
 			return;
 		}
@@ -109,12 +111,25 @@ public static class Program
 		return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
 	}
 
+	/// <summary>A table's entries (a goods or monster entry) on one line, sorted by key.</summary>
+	private static string Entries(IDictionary table)
+	{
+		System.Collections.Generic.List<string> entries = new System.Collections.Generic.List<string>();
+		foreach (DictionaryEntry entry in table)
+		{
+			entries.Add(entry.Key + "=" + Convert.ToString(entry.Value, CultureInfo.InvariantCulture).Replace("\n", "\\n"));
+		}
+		entries.Sort(string.CompareOrdinal);
+		return "{" + string.Join(", ", entries) + "}";
+	}
+
 	private static void Show(Transform transform, string path)
 	{
 		string line = path + " active=" + transform.gameObject.activeSelf + " pos=" + transform.localPosition;
 		if (transform.localScale != Vector3.one)
 		{
-			line += " scale=" + transform.localScale;
+			Vector3 scale = transform.localScale;
+			line += string.Format(CultureInfo.InvariantCulture, " scale=({0:F2}, {1:F2}, {2:F2})", scale.x, scale.y, scale.z);
 		}
 		foreach (Text text in transform.gameObject.GetComponents<Text>())
 		{
@@ -123,6 +138,10 @@ public static class Program
 		foreach (Image image in transform.gameObject.GetComponents<Image>())
 		{
 			line += " sprite=" + (image.sprite != null ? image.sprite.name : "none") + " color=" + image.color;
+		}
+		foreach (SpriteRenderer renderer in transform.gameObject.GetComponents<SpriteRenderer>())
+		{
+			line += " renderer=" + (renderer.sprite != null ? renderer.sprite.name : "none");
 		}
 		Console.WriteLine(line);
 		for (int i = 0; i < transform.childCount; i++)
