@@ -119,6 +119,7 @@ public class SettingTest : GameTest
 		manual.NextPage();
 		Frames(40);
 		Assert.Contains("はじめてのマジカルロード", Get<Text>("Story/UI/Scenario(Text)").text);
+		Assert.True(Find("Story/UI/Skip").activeSelf);
 
 		for (int page = 0; page < 50 && !Find("Setting").activeSelf; page++)
 		{

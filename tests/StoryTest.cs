@@ -121,24 +121,6 @@ public class StoryTest : GameTest
 		Assert.Equal((nextChapter + 1).ToString(), Shown("Title/Num(Text)"));
 	}
 
-	[Fact]
-	public void ManualPlaysTheTutorialPagesAndReturnsToTheSettingScreen()
-	{
-		MainManager mm = Launch("proStory0=1");
-		Frames(2);
-		mm.SetMode(MainManager.Mode.setting);
-		Frames(2);
-		Get<Setting>("Setting").OpenHelpDetail();
-		Assert.False(Find("Setting").activeSelf);
-
-		ReadUntil(() => Shown("Plate(Text)") == "マニュアル");
-		Assert.True(Find("Story/UI/Skip").activeSelf);
-		ReadUntil(() => Find("Setting").activeSelf);
-		Assert.Null(PlayingStory());
-		Assert.Equal(MainManager.Mode.setting, mm.GetMode());
-		Assert.Contains("ad: banner shown", output.ToString());
-	}
-
 	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]
