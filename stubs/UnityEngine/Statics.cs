@@ -30,9 +30,6 @@ namespace UnityEngine
 
 	public enum TouchPhase
 	{
-		Began,
-		Moved,
-		Stationary,
 		Ended,
 		Canceled,
 	}
