@@ -4,7 +4,6 @@
 // child where one is missing and GetComponent adds the component where it is missing.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -176,17 +175,9 @@ namespace UnityEngine
 		/// <summary>Calls the named method, public or not, on every MonoBehaviour of this object.</summary>
 		public void SendMessage(string methodName, object value = null)
 		{
-			foreach (Component component in components.ToArray())
+			foreach (MonoBehaviour behaviour in GetComponents<MonoBehaviour>())
 			{
-				for (Type type = component.GetType(); type != null && component is MonoBehaviour; type = type.BaseType)
-				{
-					MethodInfo method = type.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-					if (method != null)
-					{
-						method.Invoke(component, method.GetParameters().Length == 1 ? new object[] { value } : null);
-						break;
-					}
-				}
+				Engine.Call(behaviour, methodName, value);
 			}
 		}
 
