@@ -63,6 +63,17 @@ public class MainManager : MonoBehaviour
 		transform.FindChild ("Game/Conveyor").GetComponent<Conveyor> ();
 		transform.FindChild ("Game/UI/Hero").GetComponent<Brave> ().type = Brave.Type.hero;
 		transform.FindChild ("Game/UI/Heroine").GetComponent<Brave> ().type = Brave.Type.heroine;
+		Banner banner = transform.FindChild ("Game/Banner").GetComponent<Banner> ();
+		banner.banner_a01 = Resources.Load<Sprite> ("Texture/banner_a01");
+		banner.banner_a02 = Resources.Load<Sprite> ("Texture/banner_a02");
+		banner.banner_b01 = Resources.Load<Sprite> ("Texture/banner_b01");
+		banner.banner_b02 = Resources.Load<Sprite> ("Texture/banner_b02");
+		banner.banner_c01 = Resources.Load<Sprite> ("Texture/banner_c01");
+		banner.banner_c02 = Resources.Load<Sprite> ("Texture/banner_c02");
+		banner.banner_d01 = Resources.Load<Sprite> ("Texture/banner_d01");
+		banner.banner_d02 = Resources.Load<Sprite> ("Texture/banner_d02");
+		banner.banner_e01 = Resources.Load<Sprite> ("Texture/banner_e01");
+		banner.banner_e02 = Resources.Load<Sprite> ("Texture/banner_e02");
 
 		// コレクションの枠は押されると Collection に渡す
 		(Resources.Load ("Prefab/Collection/No") as GameObject).GetComponent<PressHandler> ();

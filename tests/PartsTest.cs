@@ -314,21 +314,12 @@ public class PartsTest : GameTest
 		Assert.Equal(1f, help.localScale.x, 3);
 	}
 
-	/// <summary>The game screen in play with a started banner whose sprites are set, as the scene sets them.</summary>
+	/// <summary>The game screen in play with its banner started, as MainManager sets it up.</summary>
 	private Banner StartBanner()
 	{
 		Launch("proStory0=1");
-		Frames(1);
-		Banner banner = Get<Banner>("Game/Banner");
-		foreach (System.Reflection.FieldInfo field in typeof(Banner).GetFields())
-		{
-			if (field.FieldType == typeof(Sprite))
-			{
-				field.SetValue(banner, Resources.Load<Sprite>("Texture/" + field.Name));
-			}
-		}
-		Frames(1);
-		return banner;
+		Frames(2);
+		return Get<Banner>("Game/Banner");
 	}
 
 	private static string Pose(string brave)
