@@ -5,7 +5,7 @@
 //   press PATH X Y / release X Y          pointer down on PATH, pointer up
 //   drag PATH DX DY                       a drag on PATH with that delta
 //   show PATH                             print the subtree: path, active flag, position, scale, Text,
-//                                         Image, SpriteRenderer
+//                                         Image, SpriteRenderer; a missing path is told, not made
 using System;
 using System.Collections;
 using System.Globalization;
@@ -51,7 +51,15 @@ public static class Program
 					EventSystem.Drag(Find(words[1]), new Vector2(Number(words[2]), Number(words[3])));
 					break;
 				case "show":
-					Show(Find(words[1]).transform, words[1]);
+					Transform shown = Existing(words[1]);
+					if (shown == null)
+					{
+						Console.WriteLine(words[1] + " is not there");
+					}
+					else
+					{
+						Show(shown, words[1]);
+					}
 					break;
 				default:
 					Console.WriteLine("unknown command: " + words[0]);
@@ -65,6 +73,27 @@ public static class Program
 		int split = path.IndexOf('/');
 		GameObject root = GameObject.Find(split < 0 ? path : path.Substring(0, split));
 		return split < 0 ? root : root.transform.FindChild(path.Substring(split + 1)).gameObject;
+	}
+
+	/// <summary>The object at this path, or null where it is missing; unlike Find, it makes nothing.</summary>
+	private static Transform Existing(string path)
+	{
+		string[] parts = path.Split('/');
+		GameObject root = GameObject.Find(parts[0]);
+		Transform current = root != null ? root.transform : null;
+		for (int i = 1; i < parts.Length && current != null; i++)
+		{
+			Transform next = null;
+			for (int c = 0; c < current.childCount && next == null; c++)
+			{
+				if (current.GetChild(c).name == parts[i])
+				{
+					next = current.GetChild(c);
+				}
+			}
+			current = next;
+		}
+		return current;
 	}
 
 	private static float Number(string text)

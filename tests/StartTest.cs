@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -31,5 +33,15 @@ public class StartTest : GameTest
 		mm.SetMode(MainManager.Mode.collection);
 		Frames(3);
 		Assert.Equal("7", Get<Text>("Collection/UI/GoodsComplete/Num(Text)").text);
+	}
+
+	[Fact]
+	public void TheStartsShowOfAMissingPathMakesNothingThatALaterCommandSees()
+	{
+		Console.SetIn(new StringReader("show Container/Story\nframes 40\nshow Container/Story/UI/Title\n"));
+		Program.Main();
+
+		Assert.Contains("Container/Story is not there", output.ToString());
+		Assert.Contains("text=\"四天王ブリフォーン\"", output.ToString());
 	}
 }
