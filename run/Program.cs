@@ -78,22 +78,13 @@ public static class Program
 	/// <summary>The object at this path, or null where it is missing; unlike Find, it makes nothing.</summary>
 	private static Transform Existing(string path)
 	{
-		string[] parts = path.Split('/');
-		GameObject root = GameObject.Find(parts[0]);
-		Transform current = root != null ? root.transform : null;
-		for (int i = 1; i < parts.Length && current != null; i++)
+		int split = path.IndexOf('/');
+		GameObject root = GameObject.Find(split < 0 ? path : path.Substring(0, split));
+		if (root == null || split < 0)
 		{
-			Transform next = null;
-			for (int c = 0; c < current.childCount && next == null; c++)
-			{
-				if (current.GetChild(c).name == parts[i])
-				{
-					next = current.GetChild(c);
-				}
-			}
-			current = next;
+			return root != null ? root.transform : null;
 		}
-		return current;
+		return root.transform.Find(path.Substring(split + 1));
 	}
 
 	private static float Number(string text)

@@ -335,10 +335,25 @@ namespace UnityEngine
 		/// <summary>Finds a descendant by a '/'-separated path, making a blank active child where one is missing.</summary>
 		public Transform FindChild(string path)
 		{
+			return Walk(path, true);
+		}
+
+		/// <summary>Finds a descendant by a '/'-separated path, null where one is missing, making nothing (the start's show).</summary>
+		public Transform Find(string path)
+		{
+			return Walk(path, false);
+		}
+
+		private Transform Walk(string path, bool make)
+		{
 			Transform current = this;
 			foreach (string part in path.Split('/'))
 			{
 				Transform next = current.children.Find(child => child.name == part);
+				if (next == null && !make)
+				{
+					return null;
+				}
 				if (next == null)
 				{
 					next = new GameObject(part).transform;
