@@ -178,7 +178,7 @@ public class Conveyor : MonoBehaviour
 
 		MakeBaggage ();
 
-		// Saved as 5 chars per slot: 2-digit id, 2-digit ids, 1-digit color. "ee000" marks an
+		// Saved as 5 chars per slot: 2-digit id, 2-digit special id, 1-digit color. "ee000" marks an
 		// empty slot. The string must hold Capacity*5 chars or Substring throws.
 		string dropListString = PlayerPrefs.GetString ("dropList");
 		if (!string.IsNullOrEmpty (dropListString)) {
@@ -186,15 +186,15 @@ public class Conveyor : MonoBehaviour
 				string data = dropListString.Substring (i * 5, 5);
 				if (data != "ee000") {
 					int id = int.Parse (data.Substring (0, 2));
-					int ids = int.Parse (data.Substring (2, 2));
+					int specialId = int.Parse (data.Substring (2, 2));
 					int color = int.Parse (data.Substring (4, 1));
-					if (id == 30) {
-						area.itemStageInList [ids] = true;
+					if (id == Baggage.ID_TREASURE) {
+						area.itemStageInList [specialId] = true;
 					}
-					Baggage baggageA = MoveBaggage (id, color, ids);
+					Baggage baggage = MoveBaggage (id, color, specialId);
 					// A null from MoveBaggage, when the 80-piece pool is used up, would throw
 					// here.
-					RemoveBaggageAddDropBaggageInit (baggageA, i);
+					RemoveBaggageAddDropBaggageInit (baggage, i);
 				}
 			}
 		} 
@@ -280,14 +280,14 @@ public class Conveyor : MonoBehaviour
 				SetKing ();
 
 				for (int i = 0; i < baggageMoveList.Count; i++) {
-					Baggage while_baggage = baggageMoveList [i];
+					Baggage baggage = baggageMoveList [i];
 					// Baggage past the end of the belt (z below 0) falls into the cage and resets
 					// the combo. i-- makes up for the removal from the list being walked.
-					if (while_baggage.transform.localPosition.z < 0) {
-						RemoveBaggageAddDropBaggage (while_baggage, -400, 0);
+					if (baggage.transform.localPosition.z < 0) {
+						RemoveBaggageAddDropBaggage (baggage, -400, 0);
 						area.combo = 0;
-						if (while_baggage.fever) {
-							while_baggage.fever = false;
+						if (baggage.fever) {
+							baggage.fever = false;
 							// フィーバー回数の管理
 							area.feverBaggageCount--;
 						}
@@ -571,7 +571,7 @@ public class Conveyor : MonoBehaviour
 	{
 		GameObject beltObj = (GameObject)Resources.Load ("Prefab/Game/Belt");
 		for (int i = 0; i < 20; i++) {
-			GameObject belt = (GameObject)Instantiate (beltObj);
+			GameObject belt = Instantiate (beltObj);
 			belt.transform.SetParent (this.transform);
 			beltList.Add (belt);
 		}
@@ -581,7 +581,7 @@ public class Conveyor : MonoBehaviour
 	{
 		GameObject baggageObj = (GameObject)Resources.Load ("Prefab/Game/Baggage");
 		for (int i = 0; i < 80; i++) {
-			Baggage baggage = ((GameObject)Instantiate (baggageObj)).GetComponent<Baggage> ();
+			Baggage baggage = Instantiate (baggageObj).GetComponent<Baggage> ();
 			baggage.transform.SetParent (this.transform);
 			baggage.gameObject.SetActive (false);
 			baggage.toDropAnim = 0;
@@ -589,7 +589,7 @@ public class Conveyor : MonoBehaviour
 		}
 	}
 
-	public Baggage MoveBaggage (int id, int color, int ids = -1)
+	public Baggage MoveBaggage (int id, int color, int specialId = -1)
 	{
 		Baggage baggage = null;
 		for (int i = 0; i < baggageList.Count; i++) {
@@ -606,8 +606,8 @@ public class Conveyor : MonoBehaviour
 		baggage.gameObject.SetActive (true);
 		baggage.Set (id, color);
 
-		if (id == 30) {
-			baggage.SetSpecial (ids);
+		if (id == Baggage.ID_TREASURE) {
+			baggage.SetSpecial (specialId);
 		} else {
 			baggage.ResetSpecial ();
 		}
