@@ -79,7 +79,7 @@ public class Collection : MonoBehaviour
 
 	private float pageY;
 
-	private int cnt;
+	private int adCount;
 
 	private bool advance;
 
@@ -143,7 +143,7 @@ public class Collection : MonoBehaviour
 		}
 
 		// The completion rate is rounded down to a whole percent. For example, 7 of 23 gives 30.
-		int goodsRate = Mathf.FloorToInt( 100 * ( (float)goodsCnt / (float)SettingData.collectionGoodsList.Length ) );
+		int goodsRate = Mathf.FloorToInt( 100 * ( (float)goodsCnt / SettingData.collectionGoodsList.Length ) );
 
 		goodsComplete.transform.FindChild ("Num(Text)").GetComponent<Text> ().text = "" + goodsRate;
 
@@ -252,7 +252,7 @@ public class Collection : MonoBehaviour
 
 		if (isMonsterNo)
 		{
-			for (int MonsterNoCount = 0; MonsterNoCount < 5; MonsterNoCount++)
+			for (int monsterNoCount = 0; monsterNoCount < 5; monsterNoCount++)
 			{
 				GameObject preInstance = Instantiate(preNo);
 
@@ -329,98 +329,78 @@ public class Collection : MonoBehaviour
 			}
 		}
 
-		// sourceRetry is never set to true, so this block always runs exactly once per frame.
-		for (;;)
+		if (mode == Mode.goods)
 		{
-			bool sourceRetry = false;
-
-			if (mode == Mode.goods)
+			// count is the number of frames since the last SetMode. Work done at count 0
+			// therefore happens once per mode change.
+			if (count == 0)
 			{
-				// count is the number of frames since the last SetMode. Work done at count 0
-				// therefore happens once per mode change.
-				if (count == 0)
+				goods.SetActive(true);
+
+				monster.SetActive(false);
+
+				story.SetActive(false);
+
+				detailGoods.SetActive(false);
+
+				detailMonster.SetActive(false);
+
+				goodsComplete.SetActive(true);
+
+				goodsButton.SetActive(true);
+
+				goodsBlackButton.SetActive(false);
+
+				monsterButton.SetActive(false);
+
+				monsterBlackButton.SetActive(true);
+
+				storyButton.SetActive(false);
+
+				storyBlackButton.SetActive(true);
+
+				// On the first visit to a tab, inertia is off and the content is held at the
+				// top for ten frames. After that, inertia comes back on. The flag keeps this
+				// from happening on later visits.
+				if (!initGoodsStopFlag)
 				{
-					goods.SetActive(true);
-
-					monster.SetActive(false);
-
-					story.SetActive(false);
-
-					detailGoods.SetActive(false);
-
-					detailMonster.SetActive(false);
-
-					goodsComplete.SetActive(true);
-
-					goodsButton.SetActive(true);
-
-					goodsBlackButton.SetActive(false);
-
-					monsterButton.SetActive(false);
-
-					monsterBlackButton.SetActive(true);
-
-					storyButton.SetActive(false);
-
-					storyBlackButton.SetActive(true);
-
-					// On the first visit to a tab, inertia is off and the content is held at the
-					// top for ten frames. After that, inertia comes back on. The flag keeps this
-					// from happening on later visits.
-					if (!initGoodsStopFlag)
-					{
-						goods.GetComponent<ScrollRect>().inertia = false;
-					}
+					goods.GetComponent<ScrollRect>().inertia = false;
 				}
-				else if (count == 10)
+			}
+			else if (count == 10)
+			{
+				if (!initGoodsStopFlag)
 				{
-					if (!initGoodsStopFlag)
-					{
-						goods.GetComponent<ScrollRect>().inertia = true;
+					goods.GetComponent<ScrollRect>().inertia = true;
 
-						initGoodsStopFlag = true;
-					}
+					initGoodsStopFlag = true;
 				}
+			}
 
-				if( count <= 10 )
+			if( count <= 10 )
+			{
+				if (!initGoodsStopFlag)
 				{
-					if (!initGoodsStopFlag)
-					{
-						goods.transform.FindChild ("Content").GetComponent<RectTransform> ().localPosition = Vector3.zero;
-					}
+					goods.transform.FindChild ("Content").GetComponent<RectTransform> ().localPosition = Vector3.zero;
 				}
+			}
 
-				if( pressNo != null )
+			if( pressNo != null )
+			{
+				if( mm.IsSmartphone() )
 				{
-					if( mm.IsSmartphone() )
+					if (Input.touchCount > 0)
 					{
-						if (Input.touchCount > 0)
-						{
-							Touch touch = Input.touches [0];
+						Touch touch = Input.touches [0];
 
-							if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
-							{
-
-								// A release counts as a tap only if the pointer moved less than 30
-								// px vertically since the press. Larger moves are treated as a
-								// scroll and open nothing. The pending press is cleared in either
-								// case.
-								if (Mathf.Abs(touch.position.y - pressPosition.y) < 30f)
-								{
-
-									OpenDetailGoods(int.Parse(pressNo.name.Substring(2)));
-								}
-
-								pressNo = null;
-							}
-						}
-					}
-					else
-					{
-						if (Input.GetMouseButtonUp(0))
+						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 						{
 
-							if (Mathf.Abs(Input.mousePosition.y - pressPosition.y) < 30f)
+							// A release counts as a tap only if the pointer moved less than 30
+							// px vertically since the press. Larger moves are treated as a
+							// scroll and open nothing. The pending press is cleared in either
+							// case.
+							if (Mathf.Abs(touch.position.y - pressPosition.y) < 30f)
 							{
 
 								OpenDetailGoods(int.Parse(pressNo.name.Substring(2)));
@@ -430,86 +410,86 @@ public class Collection : MonoBehaviour
 						}
 					}
 				}
+				else
+				{
+					if (Input.GetMouseButtonUp(0))
+					{
+
+						if (Mathf.Abs(Input.mousePosition.y - pressPosition.y) < 30f)
+						{
+
+							OpenDetailGoods(int.Parse(pressNo.name.Substring(2)));
+						}
+
+						pressNo = null;
+					}
+				}
+			}
+		}
+
+		if (mode == Mode.monster)
+		{
+			if (count == 0)
+			{
+				goods.SetActive(false);
+
+				monster.SetActive(true);
+
+				story.SetActive(false);
+
+				detailGoods.SetActive(false);
+
+				detailMonster.SetActive(false);
+
+				goodsComplete.SetActive(false);
+
+				goodsButton.SetActive(false);
+
+				goodsBlackButton.SetActive(true);
+
+				monsterButton.SetActive(true);
+
+				monsterBlackButton.SetActive(false);
+
+				storyButton.SetActive(false);
+
+				storyBlackButton.SetActive(true);
+
+				if (!initMonsterStopFlag)
+				{
+					monster.GetComponent<ScrollRect>().inertia = false;
+				}
+			}
+			else if (count == 10)
+			{
+				if (!initMonsterStopFlag)
+				{
+					monster.GetComponent<ScrollRect>().inertia = true;
+
+					initMonsterStopFlag = true;
+				}
 			}
 
-			if (mode == Mode.monster)
+			if( count <= 10 )
 			{
-				if (count == 0)
+				if (!initMonsterStopFlag)
 				{
-					goods.SetActive(false);
-
-					monster.SetActive(true);
-
-					story.SetActive(false);
-
-					detailGoods.SetActive(false);
-
-					detailMonster.SetActive(false);
-
-					goodsComplete.SetActive(false);
-
-					goodsButton.SetActive(false);
-
-					goodsBlackButton.SetActive(true);
-
-					monsterButton.SetActive(true);
-
-					monsterBlackButton.SetActive(false);
-
-					storyButton.SetActive(false);
-
-					storyBlackButton.SetActive(true);
-
-					if (!initMonsterStopFlag)
-					{
-						monster.GetComponent<ScrollRect>().inertia = false;
-					}
+					monster.transform.FindChild ("Content").GetComponent<RectTransform> ().localPosition = Vector3.zero;
 				}
-				else if (count == 10)
+			}
+
+			if( pressNo != null )
+			{
+				if( mm.IsSmartphone() )
 				{
-					if (!initMonsterStopFlag)
+					if (Input.touchCount > 0)
 					{
-						monster.GetComponent<ScrollRect>().inertia = true;
+						Touch touch = Input.touches [0];
 
-						initMonsterStopFlag = true;
-					}
-				}
-
-				if( count <= 10 )
-				{
-					if (!initMonsterStopFlag)
-					{
-						monster.transform.FindChild ("Content").GetComponent<RectTransform> ().localPosition = Vector3.zero;
-					}
-				}
-
-				if( pressNo != null )
-				{
-					if( mm.IsSmartphone() )
-					{
-						if (Input.touchCount > 0)
-						{
-							Touch touch = Input.touches [0];
-
-							if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
-							{
-
-								if (Mathf.Abs(touch.position.y - pressPosition.y) < 30f)
-								{
-
-									OpenDetailMonster(int.Parse(pressNo.name.Substring(2)));
-								}
-
-								pressNo = null;
-							}
-						}
-					}
-					else
-					{
-						if (Input.GetMouseButtonUp(0))
+						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 						{
 
-							if (Mathf.Abs(Input.mousePosition.y - pressPosition.y) < 30f)
+							if (Mathf.Abs(touch.position.y - pressPosition.y) < 30f)
 							{
 
 								OpenDetailMonster(int.Parse(pressNo.name.Substring(2)));
@@ -519,85 +499,86 @@ public class Collection : MonoBehaviour
 						}
 					}
 				}
+				else
+				{
+					if (Input.GetMouseButtonUp(0))
+					{
+
+						if (Mathf.Abs(Input.mousePosition.y - pressPosition.y) < 30f)
+						{
+
+							OpenDetailMonster(int.Parse(pressNo.name.Substring(2)));
+						}
+
+						pressNo = null;
+					}
+				}
+			}
+		}
+
+		if( mode == Mode.story )
+		{
+			if( count == 0 )
+			{
+				goods.SetActive( false );
+				
+				monster.SetActive( false );
+				
+				story.SetActive( true );
+
+				detailGoods.SetActive( false );
+				
+				detailMonster.SetActive( false );
+
+				goodsComplete.SetActive( false );
+				
+				goodsButton.SetActive( false );
+				
+				goodsBlackButton.SetActive( true );
+
+				monsterButton.SetActive( false );
+				
+				monsterBlackButton.SetActive( true );
+
+				storyButton.SetActive( true );
+				
+				storyBlackButton.SetActive( false );
+				
+				if (!initStoryStopFlag)
+				{
+					story.GetComponent<ScrollRect>().inertia = false;
+				}
+			}
+			else if( count == 10 )
+			{
+				if (!initStoryStopFlag)
+				{
+					story.GetComponent<ScrollRect>().inertia = true;
+					
+					initStoryStopFlag = true;
+				}
+			}
+			
+			if( count <= 10 )
+			{
+				if (!initStoryStopFlag)
+				{
+					story.transform.FindChild ("Content").GetComponent<RectTransform> ().localPosition = Vector3.zero;
+				}
 			}
 
-			if( mode == Mode.story )
+			if (pressChapter != null)
 			{
-				if( count == 0 )
+				if (mm.IsSmartphone())
 				{
-					goods.SetActive( false );
-					
-					monster.SetActive( false );
-					
-					story.SetActive( true );
-
-					detailGoods.SetActive( false );
-					
-					detailMonster.SetActive( false );
-
-					goodsComplete.SetActive( false );
-					
-					goodsButton.SetActive( false );
-					
-					goodsBlackButton.SetActive( true );
-
-					monsterButton.SetActive( false );
-					
-					monsterBlackButton.SetActive( true );
-
-					storyButton.SetActive( true );
-					
-					storyBlackButton.SetActive( false );
-					
-					if (!initStoryStopFlag)
+					if (Input.touchCount > 0)
 					{
-						story.GetComponent<ScrollRect>().inertia = false;
-					}
-				}
-				else if( count == 10 )
-				{
-					if (!initStoryStopFlag)
-					{
-						story.GetComponent<ScrollRect>().inertia = true;
-						
-						initStoryStopFlag = true;
-					}
-				}
-				
-				if( count <= 10 )
-				{
-					if (!initStoryStopFlag)
-					{
-						story.transform.FindChild ("Content").GetComponent<RectTransform> ().localPosition = Vector3.zero;
-					}
-				}
+						Touch touch = Input.touches[0];
 
-				if (pressChapter != null)
-				{
-					if (mm.IsSmartphone())
-					{
-						if (Input.touchCount > 0)
-						{
-							Touch touch = Input.touches[0];
-
-							if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
-							{
-
-								if (Mathf.Abs(touch.position.y - pressPosition.y) < 30f)
-								{
-									OpenStory(storyChapter, storyEpi);
-								}
-
-								pressChapter = null;
-							}
-						}
-					}
-					else
-					{
-						if (Input.GetMouseButtonUp(0))
+						if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 						{
 
-							if (Mathf.Abs(Input.mousePosition.y - pressPosition.y) < 30f)
+							if (Mathf.Abs(touch.position.y - pressPosition.y) < 30f)
 							{
 								OpenStory(storyChapter, storyEpi);
 							}
@@ -606,135 +587,142 @@ public class Collection : MonoBehaviour
 						}
 					}
 				}
-			}
-
-			if (mode == Mode.detailGoods)
-			{
-				if (count == 0)
+				else
 				{
-					SetDetailGoods(pageIndex, detailIndex);
+					if (Input.GetMouseButtonUp(0))
+					{
 
-					// The current page keeps the vertical position recorded when the detail view
-					// was opened. The other page of the pair is hidden until a page turn needs it.
-					detailGoods.transform.FindChild("Page" + pageIndex).localPosition = new Vector3(0, pageY);
+						if (Mathf.Abs(Input.mousePosition.y - pressPosition.y) < 30f)
+						{
+							OpenStory(storyChapter, storyEpi);
+						}
 
-					detailGoods.transform.FindChild("Page" + (pageIndex + 1) % 2).gameObject.SetActive(false);
+						pressChapter = null;
+					}
 				}
 			}
+		}
 
-			if (mode == Mode.detailGoodsMove)
+		if (mode == Mode.detailGoods)
+		{
+			if (count == 0)
 			{
-				if (count == 0)
+				SetDetailGoods(pageIndex, detailIndex);
+
+				// The current page keeps the vertical position recorded when the detail view
+				// was opened. The other page of the pair is hidden until a page turn needs it.
+				detailGoods.transform.FindChild("Page" + pageIndex).localPosition = new Vector3(0, pageY);
+
+				detailGoods.transform.FindChild("Page" + (pageIndex + 1) % 2).gameObject.SetActive(false);
+			}
+		}
+
+		if (mode == Mode.detailGoodsMove)
+		{
+			if (count == 0)
+			{
+
+				// advance moves to the next item and wraps from the last item to the first.
+				// Going back wraps from the first to the last.
+				int sign = (advance ? 1 : -1);
+
+
+				// Two pages alternate. Page pageIndex is refilled with the current item, and
+				// the other page is filled with the neighbour in the direction of travel.
+				// UIDetail.itemIndex ends up on that neighbour, because it is set last.
+				for (int i = 0; i < 2; i++)
 				{
+					int p = (pageIndex + i) % 2;
 
-					// advance moves to the next item and wraps from the last item to the first.
-					// Going back wraps from the first to the last.
-					int signvec = (advance ? 1 : -1);
+					// Adding the length before the modulo keeps the index non-negative when
+					// going back. For example, with 30 items, index 0 going back becomes 29.
+					int j = (detailIndex + (sign * i) + SettingData.collectionGoodsList.Length) % SettingData.collectionGoodsList.Length;
 
-
-					// Two pages alternate. Page pageIndex is refilled with the current item, and
-					// the other page is filled with the neighbour in the direction of travel.
-					// UIDetail.itemIndex ends up on that neighbour, because it is set last.
-					for (int i = 0; i < 2; i++)
-					{
-						int p = (pageIndex + i) % 2;
-
-						// Adding the length before the modulo keeps the index non-negative when
-						// going back. For example, with 30 items, index 0 going back becomes 29.
-						int j = (detailIndex + (signvec * i) + SettingData.collectionGoodsList.Length) % SettingData.collectionGoodsList.Length;
-
-						SetDetailGoods(p, j);
-					}
-
-
-
-
-					for (int i = 0; i < 2; i++)
-					{
-						GameObject item;
-
-						int p = (pageIndex + i) % 2;
-
-						item = detailGoods.transform.FindChild("Page" + p).gameObject;
-
-						// When advancing, the current page slides from 0 to -1080 and the incoming
-						// page slides from 1080 to 0. When going back, the signs flip.
-						float ws = 1080 * i * signvec;
-
-						float wg = (-1080 + 1080 * i) * signvec;
-
-						item.transform.localPosition = new Vector3(ws, pageY, 0);
-
-						// Each of the two tweens names the completion callback, so one page turn
-						// reaches OnMoveDetailGoodsComplete once per tween.
-						iTween.MoveTo(item, iTween.Hash("x", wg, "time", 0.5f, "easetype", iTween.EaseType.linear, "oncomplete", "OnMoveDetailGoodsComplete", "oncompletetarget", gameObject));
-					}
-
-					// Both indices move on as soon as the tweens start. The next detailGoods frame
-					// then redraws the incoming item on the swapped page.
-					pageIndex = (pageIndex + 1) % 2;
-
-					detailIndex = (detailIndex + signvec + SettingData.collectionGoodsList.Length) % SettingData.collectionGoodsList.Length;
-
+					SetDetailGoods(p, j);
 				}
-			}
 
-			if (mode == Mode.detailMonster)
-			{
-				if (count == 0)
+
+
+
+				for (int i = 0; i < 2; i++)
 				{
-					SetDetailMonster(pageIndex, detailIndex);
+					GameObject item;
 
-					detailMonster.transform.FindChild("Page" + pageIndex).localPosition = new Vector3(0, pageY);
+					int p = (pageIndex + i) % 2;
 
-					detailMonster.transform.FindChild("Page" + (pageIndex + 1) % 2).gameObject.SetActive(false);
+					item = detailGoods.transform.FindChild("Page" + p).gameObject;
+
+					// When advancing, the current page slides from 0 to -1080 and the incoming
+					// page slides from 1080 to 0. When going back, the signs flip.
+					float initX = 1080 * i * sign;
+
+					float destX = (-1080 + 1080 * i) * sign;
+
+					item.transform.localPosition = new Vector3(initX, pageY, 0);
+
+					// Each of the two tweens names the completion callback, so one page turn
+					// reaches OnMoveDetailGoodsComplete once per tween.
+					iTween.MoveTo(item, iTween.Hash("x", destX, "time", 0.5f, "easetype", iTween.EaseType.linear, "oncomplete", "OnMoveDetailGoodsComplete", "oncompletetarget", gameObject));
 				}
-			}
 
-			if (mode == Mode.detailMonsterMove)
+				// Both indices move on as soon as the tweens start. The next detailGoods frame
+				// then redraws the incoming item on the swapped page.
+				pageIndex = (pageIndex + 1) % 2;
+
+				detailIndex = (detailIndex + sign + SettingData.collectionGoodsList.Length) % SettingData.collectionGoodsList.Length;
+
+			}
+		}
+
+		if (mode == Mode.detailMonster)
+		{
+			if (count == 0)
 			{
-				if (count == 0)
+				SetDetailMonster(pageIndex, detailIndex);
+
+				detailMonster.transform.FindChild("Page" + pageIndex).localPosition = new Vector3(0, pageY);
+
+				detailMonster.transform.FindChild("Page" + (pageIndex + 1) % 2).gameObject.SetActive(false);
+			}
+		}
+
+		if (mode == Mode.detailMonsterMove)
+		{
+			if (count == 0)
+			{
+				int sign = (advance ? 1 : -1);
+
+				// Normal monsters and bosses share one wrapping index range for paging.
+				int detailListCount = SettingData.collectionMonsterList.Count + SettingData.collectionMonsterBossList.Count;
+
+				for (int i = 0; i < 2; i++)
 				{
-					int signvec = (advance ? 1 : -1);
+					int p = (pageIndex + i) % 2;
 
-					// Normal monsters and bosses share one wrapping index range for paging.
-					int detailListCount = SettingData.collectionMonsterList.Count + SettingData.collectionMonsterBossList.Count;
+					int j = (detailIndex + (sign * i) + detailListCount) % detailListCount;
 
-					for (int i = 0; i < 2; i++)
-					{
-						int p = (pageIndex + i) % 2;
-
-						int j = (detailIndex + (signvec * i) + detailListCount) % detailListCount;
-
-						SetDetailMonster(p, j);
-					}
-
-					for (int i = 0; i < 2; i++)
-					{
-						int p = (pageIndex + i) % 2;
-
-						GameObject item = detailMonster.transform.FindChild("Page" + p).gameObject;
-
-						float ws = 1080 * i * signvec;
-
-						float wg = (-1080 + 1080 * i) * signvec;
-
-						item.transform.localPosition = new Vector3(ws, pageY, 0);
-
-						iTween.MoveTo(item, iTween.Hash("x", wg, "time", 0.5f, "easetype", iTween.EaseType.linear, "oncomplete", "OnMoveDetailMonsterComplete", "oncompletetarget", gameObject));
-					}
-
-					pageIndex = (pageIndex + 1) % 2;
-
-					detailIndex = (detailIndex + signvec + detailListCount) % detailListCount;
+					SetDetailMonster(p, j);
 				}
-			}
 
-			if (!sourceRetry)
-			{
-				break;
-			}
+				for (int i = 0; i < 2; i++)
+				{
+					int p = (pageIndex + i) % 2;
 
+					GameObject item = detailMonster.transform.FindChild("Page" + p).gameObject;
+
+					float initX = 1080 * i * sign;
+
+					float destX = (-1080 + 1080 * i) * sign;
+
+					item.transform.localPosition = new Vector3(initX, pageY, 0);
+
+					iTween.MoveTo(item, iTween.Hash("x", destX, "time", 0.5f, "easetype", iTween.EaseType.linear, "oncomplete", "OnMoveDetailMonsterComplete", "oncompletetarget", gameObject));
+				}
+
+				pageIndex = (pageIndex + 1) % 2;
+
+				detailIndex = (detailIndex + sign + detailListCount) % detailListCount;
+			}
 		}
 			
 		count++;
@@ -784,11 +772,11 @@ public class Collection : MonoBehaviour
 		SetMode (Mode.detailGoods);
 
 		// 広告
-		cnt++;
+		adCount++;
 
-		if (cnt == 7) {
+		if (adCount == 7) {
 
-			cnt = 0;
+			adCount = 0;
 
 			mm.ShowAdvertisingInterstitial (9);
 		}
@@ -826,11 +814,11 @@ public class Collection : MonoBehaviour
 		SetMode(Mode.detailMonster);
 
 		// 広告
-		cnt++;
+		adCount++;
 
-		if (cnt == 7) {
+		if (adCount == 7) {
 
-			cnt = 0;
+			adCount = 0;
 
 			mm.ShowAdvertisingInterstitial (9);
 		}
@@ -1100,19 +1088,19 @@ public class Collection : MonoBehaviour
 
 			item.transform.FindChild ("LineMonster(Image)").gameObject.SetActive (true);
 
-			item.transform.FindChild ("Name(Text)").GetComponent<Text>().text = detailHashTable[(object)"name"].ToString();
+			item.transform.FindChild ("Name(Text)").GetComponent<Text>().text = detailHashTable["name"].ToString();
 
-			item.transform.FindChild ("Status/HP(Text)").GetComponent<Text> ().text = detailHashTable[(object)"HP"].ToString();
+			item.transform.FindChild ("Status/HP(Text)").GetComponent<Text> ().text = detailHashTable["HP"].ToString();
 
-			item.transform.FindChild ("Status/MP(Text)").GetComponent<Text> ().text = detailHashTable[(object)"MP"].ToString();
+			item.transform.FindChild ("Status/MP(Text)").GetComponent<Text> ().text = detailHashTable["MP"].ToString();
 
-			item.transform.FindChild ("Status/Clever(Text)").GetComponent<Text> ().text = detailHashTable[(object)"clever"].ToString();
+			item.transform.FindChild ("Status/Clever(Text)").GetComponent<Text> ().text = detailHashTable["clever"].ToString();
 
-			item.transform.FindChild ("Status/Attack(Text)").GetComponent<Text> ().text = detailHashTable[(object)"attack"].ToString();
+			item.transform.FindChild ("Status/Attack(Text)").GetComponent<Text> ().text = detailHashTable["attack"].ToString();
 
-			item.transform.FindChild ("Status/Defense(Text)").GetComponent<Text> ().text = detailHashTable[(object)"defense"].ToString();
+			item.transform.FindChild ("Status/Defense(Text)").GetComponent<Text> ().text = detailHashTable["defense"].ToString();
 
-			item.transform.FindChild ("Status/Speed(Text)").GetComponent<Text> ().text = detailHashTable[(object)"speed"].ToString();
+			item.transform.FindChild ("Status/Speed(Text)").GetComponent<Text> ().text = detailHashTable["speed"].ToString();
 
 			item.transform.FindChild ("Item(Image)").GetComponent<Image> ().sprite = detailSprite;
 
@@ -1123,7 +1111,7 @@ public class Collection : MonoBehaviour
 
 			item.transform.FindChild ("Description(Text)").GetComponent<Text>().alignment = TextAnchor.UpperLeft;
 
-			item.transform.FindChild ("Description(Text)").GetComponent<Text>().text = detailHashTable[(object)"description"].ToString();
+			item.transform.FindChild ("Description(Text)").GetComponent<Text>().text = detailHashTable["description"].ToString();
 
 		}
 
@@ -1169,28 +1157,28 @@ public class Collection : MonoBehaviour
 	{
 		switch (id)
 		{
-		case 14:
+		case Baggage.ID_MONSTER_14:
 			return 0.9f;
 
-		case 15:
+		case Baggage.ID_MONSTER_15:
 			return 0.8f;
 
-		case 16:
+		case Baggage.ID_MONSTER_16:
 			return 0.9f;
 
-		case 17:
+		case Baggage.ID_MONSTER_17:
 			return 0.75f;
 
-		case 18:
+		case Baggage.ID_MONSTER_18:
 			return 0.75f;
 
-		case 19:
+		case Baggage.ID_MONSTER_19:
 			return 0.8f;
 
-		case 20:
+		case Baggage.ID_MONSTER_20:
 			return 0.75f;
 
-		case 21:
+		case Baggage.ID_MONSTER_21:
 			return 0.48f;
 			
 		default:
