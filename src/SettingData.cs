@@ -120,9 +120,8 @@ public class SettingData
     };
     /// <summary>
     /// One of the three speeds used as keys in chapterFeverSpeedList. Those float keys are compared
-    /// exactly, so a lookup only hits with a value identical to the literal there. These constants
-    /// hold the same literals, while a value reached by arithmetic can differ in its last bit and
-    /// miss.
+    /// exactly, so a lookup hits with these constants, while a value reached by arithmetic can
+    /// differ in its last bit and miss.
     /// </summary>
     public const float FEVER_SPEED_HIGH = 0.9f;
     /// <summary>
@@ -194,33 +193,33 @@ public class SettingData
     public static Dictionary<int, Dictionary<float, int>> chapterFeverSpeedList = new Dictionary<int, Dictionary<float, int>>() {
         {
             (int)Chapter.CHAPTER_1, new Dictionary<float, int>(){
-                {0.5f, 100},
+                {FEVER_SPEED_LOW, 100},
             }
         },
         {
             (int)Chapter.CHAPTER_2, new Dictionary<float, int>(){
-                {0.5f, 80},
-                {0.75f, 20},
+                {FEVER_SPEED_LOW, 80},
+                {FEVER_SPEED_MIDDLE, 20},
             }
         },
         {
             (int)Chapter.CHAPTER_3, new Dictionary<float, int>(){
-                {0.5f, 60},
-                {0.75f, 40},
+                {FEVER_SPEED_LOW, 60},
+                {FEVER_SPEED_MIDDLE, 40},
             }
         },
         {
             (int)Chapter.CHAPTER_4, new Dictionary<float, int>(){
-                {0.5f, 40},
-                {0.75f, 50},
-                {0.9f, 10},
+                {FEVER_SPEED_LOW, 40},
+                {FEVER_SPEED_MIDDLE, 50},
+                {FEVER_SPEED_HIGH, 10},
             }
         },
         {
             (int)Chapter.CHAPTER_5, new Dictionary<float, int>(){
-                {0.5f, 10},
-                {0.75f, 60},
-                {0.9f, 30},
+                {FEVER_SPEED_LOW, 10},
+                {FEVER_SPEED_MIDDLE, 60},
+                {FEVER_SPEED_HIGH, 30},
             }
         },
     };
