@@ -995,7 +995,7 @@ public class Story : MonoBehaviour {
                 if(image.color.a <= 0) {
                     // Fade-in ends by hiding the cover. Fade-out leaves it up (black) so the next
                     // page or scene starts from black.
-                    SetMode(Story.Mode.play);
+                    SetMode(Mode.play);
                     fade.SetActive(false);
                 }
             }
@@ -2030,7 +2030,7 @@ public class Story : MonoBehaviour {
                     // 第０章
                     if(chapter == 0) {
                         // 王様近づく
-                        if(chapterMove == 1) {
+                        if(chapterMove == CHAPTER0_KING_TIKAZUKU) {
                             if(chapterMovePattern == 0) {
                                 if(chapterMovePatternCount == 0) {
                                     // The king moves diagonally, 2 right and 5 down per frame, and
@@ -2080,7 +2080,7 @@ public class Story : MonoBehaviour {
                             }
                         }
                         // 主人公、ヒロイン近づく
-                        else if(chapterMove == 3) {
+                        else if(chapterMove == CHAPTER0_BRAVE_YOROKOBU) {
                             if(chapterMovePattern == 0) {
                                 if(chapterMovePatternCount == 0) {
                                     // 初回処理
@@ -2117,10 +2117,10 @@ public class Story : MonoBehaviour {
                                     playerList[1].StartJump();
                                 }
                                 // ジャンプ
-                                bool flag = !playerList[0].ActionJump();
+                                bool landed = !playerList[0].ActionJump();
                                 playerList[1].ActionJump();
                                 // 着地
-                                if(flag) {
+                                if(landed) {
                                     // Jumps repeat until 50 frames have passed, then the move ends
                                     // on the next landing. A jump lasts about 21 frames, so this
                                     // gives three jumps.
@@ -2135,7 +2135,7 @@ public class Story : MonoBehaviour {
                             }
                         }
                         // 主人公タテ
-                        else if(chapterMove == 5) {
+                        else if(chapterMove == CHAPTER0_HERO_KAKUNIN) {
                             if(chapterMovePattern == 0) {
                                 if(chapterMovePatternCount == 0) {
                                     // 初回処理
@@ -2158,7 +2158,7 @@ public class Story : MonoBehaviour {
                             }
                         }
                         // ドッキリ退場
-                        else if(chapterMove == 4) {
+                        else if(chapterMove == CHAPTER0_DOKKIRI_SHIMAU) {
                             if(chapterMovePattern == 0) {
                                 dokkiri.SetActive(false);
                                 isChapterMove = false;
@@ -2425,7 +2425,7 @@ public class Story : MonoBehaviour {
                             }
                         }
                         // 通常
-                        else if(chapterMove == 0) {
+                        else if(chapterMove == CHAPTER2_BRAVE_TATU) {
                             if(chapterMovePattern == 0 && chapterMovePatternCount == 0) {
                                 // 表示切り替え
                                 playerList[0].imageNum = 0 + EpiloguePlayerWalkNum();
@@ -2832,7 +2832,7 @@ public class Story : MonoBehaviour {
                             tutorial.transform.FindChild("Conveyor(Image)").GetComponent<Image>().sprite = Resources.Load<Sprite>("Texture/tutorialSS");
                             // Page 1 reveals the skip button. Its label bounces endlessly between
                             // its position and y -120 every 0.5 s until the object is destroyed.
-                            skip.gameObject.SetActive(true);
+                            skip.SetActive(true);
                             skip.transform.FindChild("Skip(Text)").gameObject.SetActive(true);
                             iTween.MoveTo(skip.transform.FindChild("Skip(Text)").gameObject, iTween.Hash("y", -120, "time", 0.5f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
                             isChapterMove = false;
@@ -3007,7 +3007,7 @@ public class Story : MonoBehaviour {
             // Four belt frames cycle every 10 frames: 0,1,2,3,0… every 40 frames. Each switch
             // loads the sprite from Resources.
             if(magicalroadCount % 10 == 0) {
-                int index = (int)Mathf.Floor(magicalroadCount / 10) % 4;
+                int index = magicalroadCount / 10 % 4;
                 tutorial.transform.FindChild("Magicalroad(Image)").GetComponent<Image>().sprite = Resources.Load<Sprite>("Texture/magicalroad" + index);
                 tutorial.transform.FindChild("Magicalroad(Image)").GetComponent<Image>().SetNativeSize();
             }
@@ -3338,7 +3338,7 @@ public class Story : MonoBehaviour {
     private int GetKingWalkYokoNum(int cnt) {
         int index = cnt / 10;
         // The sideways walk frames are 2 and 3 (King.IMAGE_WALK_YOKO_0/1).
-        return index % 2 + 2;
+        return index % 2 + King.IMAGE_WALK_YOKO_0;
     }
 
     /**
@@ -3729,10 +3729,10 @@ public class Story : MonoBehaviour {
                 numVYList[i] = 10;
                 numDelayList[i] = 0;
             }
-            int index = 0;
+            int digitDelay = 0;
             for(int i = delay; i < 5; i++) {
-                numDelayList[i] = index;
-                index += 5;
+                numDelayList[i] = digitDelay;
+                digitDelay += 5;
             }
         }
 
@@ -3830,10 +3830,10 @@ public class Story : MonoBehaviour {
                 numVYList[i] = 10;
                 numDelayList[i] = 0;
             }
-            int index = 0;
+            int digitDelay = 0;
             for(int i = delay; i < 5; i++) {
-                numDelayList[i] = index;
-                index += 5;
+                numDelayList[i] = digitDelay;
+                digitDelay += 5;
             }
         }
 
@@ -3932,10 +3932,10 @@ public class Story : MonoBehaviour {
                 numVYList[i] = 10;
                 numDelayList[i] = 0;
             }
-            int index = 0;
+            int digitDelay = 0;
             for(int i = delay; i < 5; i++) {
-                numDelayList[i] = index;
-                index += 5;
+                numDelayList[i] = digitDelay;
+                digitDelay += 5;
             }
         }
 
